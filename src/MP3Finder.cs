@@ -1,0 +1,100 @@
+using UnityEngine;
+using System.IO;
+using System;
+using System.Collections.Generic;
+
+public class MP3Finder
+{
+    private static MP3Finder instance;
+
+    bool m_bLoaded = false;
+    string[] m_FileList;
+
+    public MP3Finder()
+    {
+
+    }
+
+    public static MP3Finder Instance
+    {
+        get
+        {
+            if (instance == null)
+            {
+                instance = new MP3Finder();
+            }
+
+            return instance;
+        }
+    }
+
+    public bool Loaded
+    {
+        get 
+        {
+            return m_bLoaded;
+        }
+    }
+
+    public void SearchAllFile()
+    {
+        // Scanning runs off the calling thread; poll Loaded to know when it ends.
+        System.Threading.Thread ft = new System.Threading.Thread(ListFile);
+        ft.Start();
+    }
+
+
+    void ListFile()
+    {
+        string sPath = "*.mp3";
+
+   
+        string dir = "/storage/emulated/0/";
+
+        Debug.Log("FFFFF Path: " + Application.persistentDataPath);
+
+        string temp = Application.persistentDataPath;
+        int i = temp.IndexOf("Android/data");
+        if (i >= 0)
+        {
+            // Scan root is everything before "Android/data", e.g.
+            // "/storage/emulated/0/Android/data/x/files" gives "/storage/emulated/0/".
+            dir = temp.Substring(0, i);
+            Debug.Log("FFFFF Path: " + dir);
+        }
+
+        string[] files = Directory.GetFiles(dir, sPath, SearchOption.AllDirectories);
+
+        List<string> tempFiles = new List<string>();
+
+        foreach (string s in files)
+        {
+            if (s.IndexOf("Android/data") >= 0)
+                continue;
+
+            // Matches anywhere in the path, including folder and file names.
+            if (s.IndexOf("Assets") >= 0 || s.IndexOf("assets") >= 0)
+                continue;
+
+
+            FileInfo f = new FileInfo(s);
+
+            // Files under 200000 bytes are left out.
+            if (f.Length < 200000)
+                continue;
+
+            tempFiles.Add(s);
+            Debug.Log(s);
+        }
+
+        m_FileList = tempFiles.ToArray();
+
+        // Set only after m_FileList is assigned, so SongList stays null until Loaded is true.
+        m_bLoaded = true;
+    }
+
+    public string[] SongList
+    {
+        get { return m_FileList; }
+    }
+}
