@@ -7,8 +7,9 @@ public class MP3Finder
 {
     private static MP3Finder instance;
 
-    bool m_bLoaded = false;
+    volatile bool m_bLoaded = false;
     string[] m_FileList;
+    string m_DataPath;
 
     public MP3Finder()
     {
@@ -38,6 +39,8 @@ public class MP3Finder
 
     public void SearchAllFile()
     {
+        // Unity gives persistentDataPath only on the main thread, so it is read here.
+        m_DataPath = Application.persistentDataPath;
         // Scanning runs off the calling thread; poll Loaded to know when it ends.
         System.Threading.Thread ft = new System.Threading.Thread(ListFile);
         ft.Start();
@@ -51,9 +54,9 @@ public class MP3Finder
    
         string dir = "/storage/emulated/0/";
 
-        Debug.Log("FFFFF Path: " + Application.persistentDataPath);
+        Debug.Log("FFFFF Path: " + m_DataPath);
 
-        string temp = Application.persistentDataPath;
+        string temp = m_DataPath;
         int i = temp.IndexOf("Android/data");
         if (i >= 0)
         {
