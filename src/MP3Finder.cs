@@ -66,7 +66,8 @@ public class MP3Finder
             Debug.Log("FFFFF Path: " + dir);
         }
 
-        string[] files = Directory.GetFiles(dir, sPath, SearchOption.AllDirectories);
+        string[] files = Directory.GetFiles(dir, sPath,
+            new EnumerationOptions { RecurseSubdirectories = true, AttributesToSkip = 0 }); // skips folders it can't read
 
         List<string> tempFiles = new List<string>();
 
