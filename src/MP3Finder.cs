@@ -56,13 +56,12 @@ public class MP3Finder
 
         Debug.Log("FFFFF Path: " + m_DataPath);
 
-        string temp = m_DataPath;
-        int i = temp.IndexOf("Android/data");
+        int i = m_DataPath.IndexOf("Android/data");
         if (i >= 0)
         {
             // Scan root is everything before "Android/data", e.g.
             // "/storage/emulated/0/Android/data/x/files" gives "/storage/emulated/0/".
-            dir = temp.Substring(0, i);
+            dir = m_DataPath.Substring(0, i);
             Debug.Log("FFFFF Path: " + dir);
         }
 
