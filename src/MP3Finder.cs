@@ -49,7 +49,7 @@ public class MP3Finder
 
     void ListFile()
     {
-        string sPath = "*.mp3";
+        string sPattern = "*.mp3";
 
    
         string dir = "/storage/emulated/0/";
@@ -65,7 +65,7 @@ public class MP3Finder
             Debug.Log("FFFFF Path: " + dir);
         }
 
-        string[] files = Directory.GetFiles(dir, sPath,
+        string[] files = Directory.GetFiles(dir, sPattern,
             new EnumerationOptions { RecurseSubdirectories = true, AttributesToSkip = 0 }); // skips folders it can't read
 
         List<string> tempFiles = new List<string>();
